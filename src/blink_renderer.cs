@@ -1,0 +1,18 @@
+using UnityEngine;
+using System.Collections;
+
+public class blink_renderer : MonoBehaviour
+{
+    /// <summary>
+    /// Start runs as a coroutine; visibility toggles every 0.02 to 0.4 s until the object is
+    /// destroyed or deactivated.
+    /// </summary>
+    IEnumerator Start()
+    {
+        while (true)
+        {
+            renderer.enabled = !renderer.enabled;
+            yield return new WaitForSeconds(Random.Range(0.02f,0.4f));
+        }
+    }
+}
