@@ -14,7 +14,7 @@ public class follow_player : MonoBehaviour
     void Update()
     {
         // Within 1.1 units the follower idles at 0.6 speed and its audio pauses; farther away it
-        // walks and re-targets the player every frame.
+        // walks, its audio plays again, and it re-targets the player every frame.
         if (Vector3.Distance(transform.position, m_player.transform.position) < 1.1f)
         {
             maid.animation["idle"].speed = 0.6f;
@@ -24,6 +24,8 @@ public class follow_player : MonoBehaviour
         else
         {
             maid.animation.CrossFade("walk");
+            if (!audio.isPlaying)
+                audio.Play();
             GetComponent<NavMeshAgent>().destination = m_player.transform.position;
         }
     }

@@ -18,7 +18,7 @@ public class player_anim : MonoBehaviour {
             animation["run"].speed = 1.5F;
             animation.CrossFade("run");
             flashlight.animation["running_lantern"].speed = -1;
-            flashlight.animation["running_lantern"].time = flashlight.animation["running_lantern"].time;
+            flashlight.animation["running_lantern"].time = flashlight.animation["running_lantern"].length;
             flashlight.animation.CrossFade("running_lantern");
             was_running = true;
             // With a fixed 0.2 this yields 84 every frame.

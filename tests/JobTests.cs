@@ -330,6 +330,8 @@ public class JobTests : Scene
         Engine.Step();
         Assert.True(anim.animation.IsPlaying(clip) && anim.animation[clip].speed == speed && State.Is_running == (clip == "run"));
         Assert.Equal(clip == "run", anim.flashlight.animation.IsPlaying("running_lantern"));
+        // The reversed lantern clip starts from its end.
+        Assert.Equal(clip == "run" ? 1 : 0, anim.flashlight.animation["running_lantern"].time);
         Assert.Equal(clip == "run" ? 84 : 80, anim.cam.fieldOfView, 3);
     }
 
