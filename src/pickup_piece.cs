@@ -7,9 +7,7 @@ public class pickup_piece : MonoBehaviour
 	public void OnTriggerEnter(Collider col)
 	{
         // Only one piece can be carried at a time, and none once the robot already works.
-        bool got_piece = pieces_control.aspiece;
-        bool robot_working = pieces_control.alreadyworks; 
-        if (col.gameObject.tag == "Player" && !got_piece && !robot_working)
+        if (col.gameObject.tag == "Player" && !pieces_control.aspiece && !pieces_control.alreadyworks)
         {
             Debug.Log("You picked up a piece!!");
             // Destroy is deferred to the end of the frame, so the lines below still run.
