@@ -19,7 +19,7 @@ public class attic_access : MonoBehaviour
             guitext.enabled = true;
             // Places the prompt below the anchor by a fraction of screen height, e.g. a 1080 px
             // screen gives -432.
-            guitext.pixelOffset = new Vector2(0, (( -Screen.height) / 2.5f));
+            guitext.pixelOffset = new Vector2(0, -Screen.height / 2.5f);
             guitext.text = "Press 'E' to climb.";
             if (Input.GetKeyDown(KeyCode.E))
             {

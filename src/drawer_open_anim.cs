@@ -12,7 +12,7 @@ public class drawer_open_anim : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             guitext.enabled = true;
-            guitext.pixelOffset = new Vector2(0, ((-Screen.height) / 2.5f));
+            guitext.pixelOffset = new Vector2(0, -Screen.height / 2.5f);
             guitext.text = "Press 'E' to open/close drawer.";
             if (Input.GetKeyDown(KeyCode.E))
             {

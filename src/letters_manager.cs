@@ -16,7 +16,7 @@ public class letters_manager : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             guitext.enabled = true;
-            guitext.pixelOffset = new Vector2(0, ((-Screen.height) / 2.5f));
+            guitext.pixelOffset = new Vector2(0, -Screen.height / 2.5f);
             guitext.text = "Press and hold 'E' to read.";
             // Press shows the letter, release hides it; any other object name shows the prompt but
             // never a letter.
@@ -120,6 +120,6 @@ public class letters_manager : MonoBehaviour
         // ScaleToFit with an aspect of 0.7 draws a centred portrait page, e.g. about 756x1080 on a
         // 1920x1080 screen.
         if (showletter)
-            GUI.DrawTexture(new Rect((0.0f), 0.0f, Screen.width, Screen.height), text, ScaleMode.ScaleToFit, true, 0.7f);
+            GUI.DrawTexture(new Rect(0.0f, 0.0f, Screen.width, Screen.height), text, ScaleMode.ScaleToFit, true, 0.7f);
     }
 }

@@ -37,7 +37,7 @@ public class pickup_key : MonoBehaviour
             if (!picked_up)
             {
                 guitext.enabled = true;
-                guitext.pixelOffset = new Vector2(0, ((-Screen.height) / 2.5f));
+                guitext.pixelOffset = new Vector2(0, -Screen.height / 2.5f);
                 guitext.text = "I found a key. Press 'E' to pickup.";
                 // Only key1 to key4 are handled; any other name shows the prompt but cannot be
                 // taken.

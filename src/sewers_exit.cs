@@ -14,7 +14,7 @@ public class sewers_exit : MonoBehaviour
         if (col.gameObject.tag == "Player")
         {
             guitext.enabled = true;
-            guitext.pixelOffset = new Vector2(0, ((-Screen.height) / 2.5f));
+            guitext.pixelOffset = new Vector2(0, -Screen.height / 2.5f);
             guitext.text = "Press 'E' to climb.";
             if (Input.GetKeyDown(KeyCode.E))
             {
