@@ -10,17 +10,17 @@ public class pieces_control : MonoBehaviour
     public static bool alreadyworks = false;
     public static int onlyonetime = 0;
     public static bool aspiece = false;
-    public static void update(bool cena)
+    public static void update(bool value)
     {
-        aspiece = cena;
+        aspiece = value;
     }
-    public static void isworking(bool cena)
+    public static void isworking(bool value)
     {
-        aspiece = cena;
+        aspiece = value;
     }
-    public static void robot_working(bool cena)
+    public static void robot_working(bool value)
     {
-        alreadyworks = cena;
+        alreadyworks = value;
     }
     public static void onlyonetimeupdate()
     {
