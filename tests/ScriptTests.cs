@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class JobTests : Scene
+public class ScriptTests : Scene
 {
     [Fact]
     public void Attic_access_climbs_to_the_attic()
